@@ -1,0 +1,1 @@
+<a href="<%: Url.Action("CreateListOnHostWeb") %>">Create the contacts list</a>

@@ -1,0 +1,1 @@
+<%@ Page %>The Contacts list was created.

@@ -1,0 +1,1 @@
+<%@ Page %>The request failed.
